@@ -26,8 +26,7 @@ namespace Dradevio.Consoles.Domains.Extenders.InitializationDomainExtender.Model
         private IItemInfo _itemInfo = null;
         private InitializationDomainExtenderModel _domainExtenderModel = null;
         /// <summary>
-        /// One Process object per view model; calling PreparePage again adds the Exited handler a
-        /// second time, so completion is then reported more than once per exit.
+        /// One Process object per view model.
         /// </summary>
         System.Diagnostics.Process externalExe = new System.Diagnostics.Process();
 
@@ -43,6 +42,7 @@ namespace Dradevio.Consoles.Domains.Extenders.InitializationDomainExtender.Model
             itemInfo.RelativeItemViewModel = this;
             _itemInfo = itemInfo;
             _domainExtenderModel = model;
+            externalExe.Exited += OnExeExited;
             // Needs the domain model to be attached already, since the password comes from the
             // domain model's password interface.
             GetPassword();
@@ -60,8 +60,6 @@ namespace Dradevio.Consoles.Domains.Extenders.InitializationDomainExtender.Model
             // Without EnableRaisingEvents the Exited event never fires and the host is never told
             // the setting finished.
             externalExe.EnableRaisingEvents = true;
-
-            externalExe.Exited += OnExeExited;
 
         externalExe.Start();
 
