@@ -128,6 +128,7 @@ namespace Dradevio.Consoles.Domains.Extenders.InitializationDomainExtender.Model
         }
         public void CloseDomainExtender()
         {
+            externalExe.Close();
             _domainExtenderModel.SettingCompleted();
         }
         /// <summary>

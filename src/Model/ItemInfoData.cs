@@ -20,10 +20,16 @@ namespace Dradevio.Consoles.Domains.Extenders.InitializationDomainExtender.Model
             XmlSerializer serializer = new XmlSerializer(typeof(Dradevio.Consoles.DomainExtenders.Interfaces.MaintenanceDomain.Core.ItemInfo));
 
             // The file is opened relative to the assembly folder, not the working directory; a
-            // missing file throws here, and a deserialization error leaves the reader unclosed.
+            // missing file throws here.
             TextReader reader = new StreamReader(_ApplicationRootPath + @"\ItemInfoList.xml");
-            _ItemInfo = (Dradevio.Consoles.DomainExtenders.Interfaces.MaintenanceDomain.Core.ItemInfo)serializer.Deserialize(reader);
-            reader.Close();
+            try
+            {
+                _ItemInfo = (Dradevio.Consoles.DomainExtenders.Interfaces.MaintenanceDomain.Core.ItemInfo)serializer.Deserialize(reader);
+            }
+            finally
+            {
+                reader.Close();
+            }
 
             Platform.Logger.Log(Dradevio.Platform.Frameworks.Creators.LogLevel.TRACE, 0, "", "ItemInfoData-Constructor:End", null);
         }
