@@ -135,22 +135,19 @@ namespace Dradevio.Consoles.Domains.Extenders.InitializationDomainExtender.Model
                 // enum, so every mode and type in the XML must map to a named member here.
                 if ((Dradevio.Consoles.DomainExtenders.Interfaces.MaintenanceDomain.SettingMode)Enum.Parse(typeof(Dradevio.Consoles.DomainExtenders.Interfaces.MaintenanceDomain.SettingMode), setmode.Mode.ToString()) == Dradevio.Consoles.DomainExtenders.Interfaces.MaintenanceDomain.SettingMode.RSUPPLY && (Dradevio.Consoles.DomainExtenders.Interfaces.MaintenanceDomain.LayoutType)Enum.Parse(typeof(Dradevio.Consoles.DomainExtenders.Interfaces.MaintenanceDomain.LayoutType), setmode.Type.Type.ToString()) == Dradevio.Consoles.DomainExtenders.Interfaces.MaintenanceDomain.LayoutType.PAPER) 
                 { 
-                    foreach (LargeLevel largelevel in setmode.Type.ListLargeLevel)
+                    foreach (LargeLevel lLevel in setmode.Type.ListLargeLevel)
                     { 
-                        LargeLevel lLevel = largelevel; 
                         // Ids are expected as a two-character prefix followed by hex digits, so
                         // "0x1A" gives 26; a shorter string throws on Substring and a value above
                         // 0xFFFFFFFF overflows.
                         uint lLevelId = Convert.ToUInt32(lLevel.LargeLevelID.Substring(2), 16);
                         
-                        foreach (MidLevel midLevel in lLevel.MidLevelList) 
+                        foreach (MidLevel mLevel in lLevel.MidLevelList) 
                         { 
-                            MidLevel mLevel = midLevel; 
                             uint mLevelId = Convert.ToUInt32(mLevel.MiddleLevelID.Substring(2), 16); 
                              
-                            foreach (SmallLevel smallLevel in mLevel.SmallLevelList) 
+                            foreach (SmallLevel sLevel in mLevel.SmallLevelList) 
                             { 
-                                SmallLevel sLevel = smallLevel;  
                                 uint sLevelId = Convert.ToUInt32(sLevel.SmallLevelID.Substring(2), 16); 
                                 // Each small level gets its own request object; the target carries
                                 // only the large and middle ids while the selection repeats them
@@ -183,19 +180,16 @@ namespace Dradevio.Consoles.Domains.Extenders.InitializationDomainExtender.Model
                 // separate ifs, so edits to one must be mirrored in the other.
                 if ((Dradevio.Consoles.DomainExtenders.Interfaces.MaintenanceDomain.SettingMode)Enum.Parse(typeof(Dradevio.Consoles.DomainExtenders.Interfaces.MaintenanceDomain.SettingMode), setmode.Mode.ToString()) == Dradevio.Consoles.DomainExtenders.Interfaces.MaintenanceDomain.SettingMode.RSTART && (Dradevio.Consoles.DomainExtenders.Interfaces.MaintenanceDomain.LayoutType)Enum.Parse(typeof(Dradevio.Consoles.DomainExtenders.Interfaces.MaintenanceDomain.LayoutType), setmode.Type.Type.ToString()) == Dradevio.Consoles.DomainExtenders.Interfaces.MaintenanceDomain.LayoutType.PAPER)
                 {
-                    foreach (LargeLevel largelevel in setmode.Type.ListLargeLevel)
+                    foreach (LargeLevel lLevel in setmode.Type.ListLargeLevel)
                     {
-                        LargeLevel lLevel = largelevel;
                         uint lLevelId = Convert.ToUInt32(lLevel.LargeLevelID.Substring(2), 16);
 
-                        foreach (MidLevel midLevel in lLevel.MidLevelList)
+                        foreach (MidLevel mLevel in lLevel.MidLevelList)
                         {
-                            MidLevel mLevel = midLevel;
                             uint mLevelId = Convert.ToUInt32(mLevel.MiddleLevelID.Substring(2), 16);
 
-                            foreach (SmallLevel smallLevel in mLevel.SmallLevelList)
+                            foreach (SmallLevel sLevel in mLevel.SmallLevelList)
                             {
-                                SmallLevel sLevel = smallLevel;
                                 uint sLevelId = Convert.ToUInt32(sLevel.SmallLevelID.Substring(2), 16);
                                 sLevel.SendAlternateRequest = SendAlternativeRequest.SEND_ALTERNATE_YES;
 
