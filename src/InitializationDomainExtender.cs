@@ -84,16 +84,13 @@ namespace Dradevio.Consoles.Domains.Extenders.InitializationDomainExtender
         /// </summary>
         public T QueryInterface<T>()
         {
-            object target;
             if (typeof(T).Equals(typeof(IPluginCreator)))
             {
-                target = this;
-                return (T)target;
+                return (T)(object)this;
             }
             else if (typeof(T).Equals(typeof(IDomainExtenderCreator)))
             {
-                target = this;
-                return (T)target;
+                return (T)(object)this;
             }
             else
             {
