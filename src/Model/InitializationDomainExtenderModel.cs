@@ -97,7 +97,6 @@ namespace Dradevio.Consoles.Domains.Extenders.InitializationDomainExtender.Model
         public Dradevio.Platform.Frameworks.Views.PluginBaseView GetItemView(IItemInfo iteminfo)
         {
             Platform.Logger.Log(Dradevio.Platform.Frameworks.Creators.LogLevel.TRACE, 0, "", "InitializationDomainExtenderModel:GetItemView:Start", null);
-            Dradevio.Platform.Frameworks.Views.PluginBaseView view = null;
 
 
             InitializationItemModel vm = new InitializationItemModel(iteminfo, this);
@@ -106,7 +105,7 @@ namespace Dradevio.Consoles.Domains.Extenders.InitializationDomainExtender.Model
             ItemViewModelList.Add(vm);
 
             Platform.Logger.Log(Dradevio.Platform.Frameworks.Creators.LogLevel.TRACE, 0, "", "InitializationDomainExtenderModel:GetItemView:End", null);
-            return view;
+            return null;
         }
 
         /// <summary>

@@ -118,13 +118,11 @@ namespace Dradevio.Consoles.Domains.Extenders.InitializationDomainExtender.Model
         }
         public bool ReflectPage()
         {
-            bool result = true;
-            return result;
+            return true;
         }
         public bool ValidatePage()
         {
-            bool result = true;
-            return result;
+            return true;
         }
         public void CloseDomainExtender()
         {
